@@ -38,6 +38,8 @@ public class SchneehaseStatechanger : MonoBehaviour {
     {
         // Integer Random.Range excludes the upper bound, so this gives 0 or 1 with even odds.
         int rndmBool = Random.Range(0, 2);
+        // Update flips this field, so it starts from the stance chosen here.
+        standingBool = rndmBool != 0;
         if (rndmBool == 0)
         {
             animator.SetBool(standingStateName, false);
