@@ -22,13 +22,13 @@ public class AnimationTrigerIce : MonoBehaviour
 	public string isFrozenState = "isFrozen";
 
 	/// <summary>
-	/// The animator starts with the frozen bool set while isFrozen is false, so the first accepted
+	/// The animator starts with the frozen bool in step with isFrozen (false), so the first accepted
 	/// click is a freeze.
 	/// </summary>
 	void Start()
 	{
 		ResetCooldown(initialCooldown);
-		animalAnim.SetBool(isFrozenState, true);
+		animalAnim.SetBool(isFrozenState, isFrozen);
 
 	}
 	// Update is called once per frame

@@ -26,12 +26,12 @@ public class AnimationTrigerIce_Multiple : MonoBehaviour
 
 	void Start()
 	{
-		// Every animator starts with the frozen bool set while isFrozen is false, so the first
+		// Every animator starts with the frozen bool in step with isFrozen (false), so the first
 		// accepted click freezes them all.
 		ResetCooldown(initialCooldown);
 		foreach (Animator animalAnim in animalAnims)
 		{
-			animalAnim.SetBool(isFrozenState, true);
+			animalAnim.SetBool(isFrozenState, isFrozen);
 		}
 	}
 	// Update is called once per frame

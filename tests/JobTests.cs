@@ -274,8 +274,9 @@ public class JobTests : GameTest
     {
         LoadGame(Constants.PRINCESSES_SCENE);
         Animator[] animals = { Get<Animator>("IceAnimal"), Get<Animator>("GroupAnimal1"), Get<Animator>("GroupAnimal2") };
+        Assert.All(animals, animal => Assert.False(animal.GetBool("isFrozen")));
         Do("wait 3", "press Fire1");
-        Assert.All(animals, animal => Assert.Equal(1, animal.Triggers["freezeTrigger"]));
+        Assert.All(animals, animal => Assert.True(animal.GetBool("isFrozen") && animal.Triggers["freezeTrigger"] == 1));
         Do("wait 3", "press Fire1");
         Assert.True(Playing("ThawParticles") && Playing("GroupThawParticles"));
         Assert.All(animals, animal => Assert.True(animal.GetBool("isFrozen")));
