@@ -143,8 +143,10 @@ public class AnimalsFreezeManager : MonoBehaviour
 		}
 		animals[animal].SetActive(true);
 		activeAnimal = animal;
-		// Switching always starts the new animal unfrozen, with the freeze effects stopped.
+		// Switching always starts the new animal unfrozen, with the freeze effects stopped and a
+		// pending fog or thaw of the previous animal dropped.
 		frozenState = false;
+		StopAllCoroutines();
 		StopFrozenParticles();
 
 	}

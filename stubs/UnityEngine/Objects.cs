@@ -171,6 +171,7 @@ namespace UnityEngine
         internal bool awoken;
         internal bool started;
         internal bool destroyed;
+        int coroutineGeneration;
 
         public void Invoke(string methodName, float time)
         {
@@ -183,10 +184,23 @@ namespace UnityEngine
         /// </summary>
         public void StartCoroutine(IEnumerator routine)
         {
-            if (routine.MoveNext())
+            Resume(routine, coroutineGeneration);
+        }
+
+        /// <summary>
+        /// Drops every coroutine of this behaviour at its next step; its Invokes still run.
+        /// </summary>
+        public void StopAllCoroutines()
+        {
+            coroutineGeneration++;
+        }
+
+        void Resume(IEnumerator routine, int generation)
+        {
+            if (generation == coroutineGeneration && routine.MoveNext())
             {
                 float wait = routine.Current is WaitForSeconds seconds ? seconds.seconds : PlayerLoop.FrameTime;
-                PlayerLoop.Schedule(this, Time.time + wait, () => StartCoroutine(routine));
+                PlayerLoop.Schedule(this, Time.time + wait, () => Resume(routine, generation));
             }
         }
 
