@@ -32,6 +32,11 @@ public class SchneehaseStatechanger : MonoBehaviour {
             // With the defaults each interval is 15 s plus or minus up to 5 s, so 10 to 20 s.
             timeTarget = Time.time + stanceChangeTime + Random.Range(stanceChangeVariation, -stanceChangeVariation);
         }
+        else
+        {
+            // A variation larger than the base time could give a negative interval; keep the base.
+            timeTarget = Time.time + stanceChangeTime;
+        }
     }
 
     void InitStance()
