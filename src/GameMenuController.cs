@@ -26,13 +26,13 @@ public class GameMenuController : MonoBehaviour
 
 	private void Start()
 	{
-		// -1 is SleepTimeout.NeverSleep, so the display stays on while this scene runs.
-		Screen.sleepTimeout = -1;
-		float num = ScreenUtil.PhysicalScreenHeightInches();
-		Debug.Log("physicalScreenHeight = " + num);
+		// The display stays on while this scene runs.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		float physicalScreenHeight = ScreenUtil.PhysicalScreenHeightInches();
+		Debug.Log("physicalScreenHeight = " + physicalScreenHeight);
 		// InverseLerp clamps the result. Devices at or below MinDeviceHeight give 0, and devices
 		// at or above MaxDeviceHeight give 1.
-		float scaleFactor = Mathf.InverseLerp(ScreenUtil.MinDeviceHeight, ScreenUtil.MaxDeviceHeight, num);
+		float scaleFactor = Mathf.InverseLerp(ScreenUtil.MinDeviceHeight, ScreenUtil.MaxDeviceHeight, physicalScreenHeight);
 		UpdateScale(scaleFactor);
 		// Hides the loading panel now that this scene has started.
 		CodeControl.Message.Send(new ShowLoadingScreenMessage(false, Topic.NONE));
@@ -42,18 +42,18 @@ public class GameMenuController : MonoBehaviour
 	{
 		// With the defaults, a factor of 0.5 gives an offset halfway from 4.03 to
 		// MaxPlaceHintOffsetY, a holo scale of 1.25 and a trap scale of 1.75.
-		float num = Mathf.Lerp(MinPlaceHintOffsetY, MaxPlaceHintOffsetY, scaleFactor);
+		float placeHintOffset = Mathf.Lerp(MinPlaceHintOffsetY, MaxPlaceHintOffsetY, scaleFactor);
 		Vector3 localPosition = PlaceHint.localPosition;
-		localPosition.y = num;
+		localPosition.y = placeHintOffset;
 		PlaceHint.localPosition = localPosition;
-		float num2 = Mathf.Lerp(MinHoloPanelScale, MaxHoloPanelScale, scaleFactor);
-		HoloPanel.localScale = new Vector3(num2, num2, num2);
-		float num3 = Mathf.Lerp(MinTrapTextureScale, MaxTrapTextureScale, scaleFactor);
-		TrapTexture.localScale = new Vector3(num3, num3, num3);
+		float holoScale = Mathf.Lerp(MinHoloPanelScale, MaxHoloPanelScale, scaleFactor);
+		HoloPanel.localScale = new Vector3(holoScale, holoScale, holoScale);
+		float trapScale = Mathf.Lerp(MinTrapTextureScale, MaxTrapTextureScale, scaleFactor);
+		TrapTexture.localScale = new Vector3(trapScale, trapScale, trapScale);
 		Debug.Log("scaleFactor = " + scaleFactor);
-		Debug.Log("placeHintOffset = " + num);
-		Debug.Log("holoScale = " + num2);
-		Debug.Log("trapScale = " + num3);
+		Debug.Log("placeHintOffset = " + placeHintOffset);
+		Debug.Log("holoScale = " + holoScale);
+		Debug.Log("trapScale = " + trapScale);
 	}
 
 	public void HomeButtonClicked()

@@ -8,10 +8,10 @@ public class HologramController : MonoBehaviour
 	{
 		// The int overload excludes the maximum, so exactly one item is active. An empty array
 		// activates nothing.
-		int num = Random.Range(0, Items.Length);
+		int activeIndex = Random.Range(0, Items.Length);
 		for (int i = 0; i < Items.Length; i++)
 		{
-			Items[i].SetActive(i == num);
+			Items[i].SetActive(i == activeIndex);
 		}
 	}
 }

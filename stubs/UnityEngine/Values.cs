@@ -107,6 +107,11 @@ namespace UnityEngine
         public static int height { get; set; } = 1920;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public class Display
     {
         public static Display main { get; } = new Display();
