@@ -76,11 +76,11 @@ public abstract class AbstractMenuController : MonoBehaviour
 
 	public GameObject GetScreenByName(string name, GameObject[] screens)
 	{
-		foreach (GameObject gameObject in screens)
+		foreach (GameObject screen in screens)
 		{
-			if (gameObject.name == name)
+			if (screen.name == name)
 			{
-				return gameObject;
+				return screen;
 			}
 		}
 		// Returns null when no screen has that exact name.
@@ -96,30 +96,28 @@ public abstract class AbstractMenuController : MonoBehaviour
 	{
 		if (currentScreen != null)
 		{
-			GameObject[] array = screens;
-			foreach (GameObject gameObject in array)
+			foreach (GameObject screen in screens)
 			{
 				// Afterwards exactly one screen is active. Nothing changes while currentScreen is
 				// null.
-				gameObject.SetActive(gameObject == currentScreen);
+				screen.SetActive(screen == currentScreen);
 			}
 		}
 	}
 
 	protected void DisableScreens(GameObject[] screens)
 	{
-		foreach (GameObject gameObject in screens)
+		foreach (GameObject screen in screens)
 		{
-			gameObject.SetActive(false);
+			screen.SetActive(false);
 		}
 	}
 
 	protected bool ContainsScreen(GameObject screen)
 	{
-		GameObject[] screens = Screens;
-		foreach (GameObject gameObject in screens)
+		foreach (GameObject ownScreen in Screens)
 		{
-			if (gameObject == screen)
+			if (ownScreen == screen)
 			{
 				return true;
 			}
