@@ -44,7 +44,7 @@ public class BackgroundMusicController : MonoBehaviour
 		// The topic is recorded before the AudioSource check, so a later identical message is
 		// ignored even if nothing played.
 		currentTopic = msg.SelectedTopic;
-		if (!(audioSource != null))
+		if (audioSource == null)
 		{
 			return;
 		}
@@ -67,7 +67,7 @@ public class BackgroundMusicController : MonoBehaviour
 
 	protected void PlayAudioClip(AudioClip clip)
 	{
-		if ((bool)clip)
+		if (clip)
 		{
 			audioSource.clip = clip;
 			audioSource.Play();
@@ -77,7 +77,7 @@ public class BackgroundMusicController : MonoBehaviour
 	protected void FadeToSnapshot(string name)
 	{
 		AudioMixerSnapshot audioMixerSnapshot = Mixer.FindSnapshot(name);
-		if ((bool)audioMixerSnapshot)
+		if (audioMixerSnapshot)
 		{
 			// Both snapshots fade over AmbienceFadeTime seconds. An unknown snapshot name is
 			// skipped.

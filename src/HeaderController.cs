@@ -24,7 +24,7 @@ public class HeaderController : MonoBehaviour
 	private void Awake()
 	{
 		CodeControl.Message.AddListener<StartPanelTransitionMessage>(OnStartPanelTransitionHandler);
-		CodeControl.Message.AddListener<PanelTransitionCompleteMessage>(OnPanelTransitionCompletehandler);
+		CodeControl.Message.AddListener<PanelTransitionCompleteMessage>(OnPanelTransitionCompleteHandler);
 		// Fly-in position 0 is hidden and 1 is fully shown, so the logo starts hidden.
 		logoAnimator = new RectTransformFlyIn(Logo, RectTransformFlyIn.Side.Top);
 		SetLogoVisible(false);
@@ -33,7 +33,7 @@ public class HeaderController : MonoBehaviour
 	private void OnDestroy()
 	{
 		CodeControl.Message.RemoveListener<StartPanelTransitionMessage>(OnStartPanelTransitionHandler);
-		CodeControl.Message.RemoveListener<PanelTransitionCompleteMessage>(OnPanelTransitionCompletehandler);
+		CodeControl.Message.RemoveListener<PanelTransitionCompleteMessage>(OnPanelTransitionCompleteHandler);
 	}
 
 	public void OnBackButtonClicked()
@@ -47,17 +47,17 @@ public class HeaderController : MonoBehaviour
 		{
 			// Going home slides the logo out from 1 to 0. iTween calls UpdatePositions by name, so
 			// renaming that method stops the animation.
-			iTween.ValueTo(base.gameObject, iTween.Hash("from", 1, "to", 0, "time", AnimateInOutSpeed, "delay", AnimateOutDelay, "EaseType", "linear", "onupdate", "UpdatePositions", "oncomplete", "TransitionFinished"));
+			iTween.ValueTo(gameObject, iTween.Hash("from", 1, "to", 0, "time", AnimateInOutSpeed, "delay", AnimateOutDelay, "EaseType", "linear", "onupdate", "UpdatePositions", "oncomplete", "TransitionFinished"));
 		}
 		else if (!LogoIsVisible())
 		{
 			// On any other screen the logo slides in only if it is not already shown, so moving
 			// between inner screens does not replay it.
-			iTween.ValueTo(base.gameObject, iTween.Hash("from", 0, "to", 1, "time", AnimateInOutSpeed, "delay", AnimateInDelay, "EaseType", Easing, "onupdate", "UpdatePositions"));
+			iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 1, "time", AnimateInOutSpeed, "delay", AnimateInDelay, "EaseType", Easing, "onupdate", "UpdatePositions"));
 		}
 	}
 
-	protected void OnPanelTransitionCompletehandler(PanelTransitionCompleteMessage msg)
+	protected void OnPanelTransitionCompleteHandler(PanelTransitionCompleteMessage msg)
 	{
 		UpdateMainButtonStates(msg.CurrentPanel);
 	}
@@ -102,7 +102,7 @@ public class HeaderController : MonoBehaviour
 	{
 		if (logoAnimator != null)
 		{
-			logoAnimator.UpdatePosition((!visible) ? 0 : 1);
+			logoAnimator.UpdatePosition(visible ? 1 : 0);
 		}
 	}
 }

@@ -56,7 +56,7 @@ public class InteractionController : MonoBehaviour
 	{
 		// Taps alternate, so the first kills and the next respawns. The flag flips after sending,
 		// even when some FSMs are missing.
-		string eventName = ((!isDead) ? CharacterKillEvent : CharacterSpawnEvent);
+		string eventName = isDead ? CharacterSpawnEvent : CharacterKillEvent;
 		SendEventToFSM(GlobalFSM, eventName);
 		foreach (CharacterModel character in characters)
 		{

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -11,7 +10,7 @@ public class LoadingScreenController : MonoBehaviour
 	private void Start()
 	{
 		// Kept across scene loads so the panel can still respond to later show and hide messages.
-		UnityEngine.Object.DontDestroyOnLoad(this);
+		DontDestroyOnLoad(this);
 		CodeControl.Message.AddListener<ShowLoadingScreenMessage>(OnShowLoadingScreenHandler);
 		// Moves straight on to the main scene once the listener is registered.
 		SceneManager.LoadSceneAsync(Constants.MAIN_SCENE);
