@@ -137,9 +137,9 @@ public class AnimalsFreezeManager : MonoBehaviour
 			Debug.Log("The currently set active animal exceeds the number of selections. Defaulting to 0.");
 		}
 		// Deactivates all animals, then activates the chosen one, so exactly one is visible.
-		foreach (GameObject animal1 in animals)
+		foreach (GameObject animalObject in animals)
 		{
-			animal1.SetActive(false);
+			animalObject.SetActive(false);
 		}
 		animals[animal].SetActive(true);
 		activeAnimal = animal;
