@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/DESIGN.md, through the example's scenes and the player's commands.
+/// One test for each thing the game does, through the example's scenes and the player's commands.
 /// </summary>
 public class JobTests : GameTest
 {
